@@ -49,8 +49,9 @@ namespace LORMEREL
         string ucExec = string.Empty;
         public int maxStorageIndex = 0;
         /// <summary>
-        /// Phonebook slot counter, incremented before each AT+CPBW write, so the first write
-        /// targets slot 1. It is not reset, so a second click continues from the last slot used.
+        /// Phonebook slot counter, incremented before each AT+CPBW write. The connection control
+        /// sets it to the last slot it read, so the converted entries are written after the
+        /// existing ones; a second click continues from the last slot used.
         /// </summary>
         public int nombreEntryStorageIndex = 0;
         /// <summary>
@@ -446,7 +447,7 @@ namespace LORMEREL
         }
 
         /// <summary>
-        /// Processes every ticked row. For SM/ME storage (taken from glb_ucMobile.type_stockage,
+        /// Processes every ticked row. For SIM/ME storage (taken from glb_ucMobile.type_stockage,
         /// not ucExec) it writes one phonebook entry per contact. For VCF it rewrites matching
         /// numbers in glb_raw_contacts, refreshes statuses, then writes the whole file. The button
         /// is disabled during the run and re-enabled on success or failure.
@@ -481,7 +482,7 @@ namespace LORMEREL
                             if (contact != null)
                             {
                                 glb_contacts_traite.Add(contact);
-                                if (glb_ucMobile.type_stockage == "SM" || glb_ucMobile.type_stockage == "ME")
+                                if (glb_ucMobile.type_stockage == "SIM" || glb_ucMobile.type_stockage == "ME")
                                 {
                                     // Ecrire dans la carte SIM le libelle du contact avec le nouveau numero de telephone
                                     isThreadWritingPort = true;

@@ -21,7 +21,7 @@ namespace LORMEREL
 
                 request.AddHeader("accept", "application/json");
                 request.AddHeader("content-type", "application/json");
-                request.AddParameter("application/json", "{}", ParameterType.RequestBody);
+                request.AddParameter("application/json", JsonConvert.SerializeObject(pEntity), ParameterType.RequestBody);
                 // Execute blocks until the call ends, and the body text is returned whatever the
                 // HTTP status.
                 var response = client.Execute(request);

@@ -1,0 +1,72 @@
+/*
+ * Sign-in, log-out and the connection to the phone, from the program's start.
+ */
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LORMEREL.Tests
+{
+    public class ConnexionTests
+    {
+        [Fact]
+        public void Connexion_ouvre_la_fenetre_principale()
+        {
+            using (var programme = new Programme())
+            {
+                programme.SeConnecter();
+                Programme.Attendre(() => programme.Principale != null, "la fenêtre principale");
+                Assert.Equal("Lanmedor Africa " + Environment.NewLine + "(Abonné Lanmedor)", programme.Controle<Label>("lbl_info_user").Text);
+                Assert.Equal(36, programme.Principale.glb_parametres.Count);
+                Assert.Equal(6, programme.Principale.glb_prefixe_telecom.Count);
+            }
+        }
+
+        [Fact]
+        public void Connexion_refusee_donne_le_message_du_premier_controle_en_echec()
+        {
+            using (var programme = new Programme())
+            {
+                programme.SeConnecter("", "lanmedor");
+                Assert.Equal("Merci de saisir le login", programme.Message());
+                programme.SeConnecter("lormerel", "");
+                Assert.Equal("Merci de saisir le mot de passe", programme.Message());
+                programme.SeConnecter("Lormerel", "x");
+                Assert.Equal("Le login renseigné n'est pas correct", programme.Message());
+                programme.SeConnecter("lormerel", "lanmedor ");
+                Assert.Equal("Le mot de passe renseigné n'est pas correct", programme.Message());
+                Assert.Null(programme.Principale);
+            }
+        }
+
+        [Fact]
+        public void Deconnexion_ferme_les_deux_fenetres()
+        {
+            using (var programme = new Programme())
+            {
+                programme.SeConnecter();
+                Programme.Attendre(() => programme.Principale != null, "la fenêtre principale");
+                programme.Cliquer("btn_deconnexion");
+                Programme.Attendre(() => Application.OpenForms.Count == 0, "la fermeture des fenêtres");
+            }
+        }
+
+        [Fact]
+        public void Connexion_au_portable_ouvre_son_port()
+        {
+            using (var telephone = StandIn.Telephone("{}"))
+            using (var programme = new Programme())
+            {
+                programme.SeConnecter();
+                programme.Ouvrir("UC_ConnexionMobile");
+                Programme.Attendre(() => programme.Controle<ComboBox>("cmb_port") != null, "l'écran de connexion");
+                programme.Sur(() => Programme.Trouver<ComboBox>("cmb_port").SelectedItem = StandIn.Port);
+                programme.Cliquer("btn_connexion");
+                Programme.Attendre(() => programme.Controle<Label>("lbl_statut").Text.EndsWith(StandIn.Port), "la connexion");
+                programme.Ouvrir("UC_ConnexionMobile");
+                Assert.Equal("Le système a déjà établi une connection avec le portable", programme.Message());
+            }
+        }
+    }
+}

@@ -1,0 +1,152 @@
+/*
+ * Runs LORMEREL as its user does: the program's entry point on its own STA thread, and each step
+ * (typing, clicking, double-clicking a menu node, answering a message box or the file dialog) sent
+ * to that thread, where the forms, modal ones included, pump their messages.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LORMEREL.Tests
+{
+    public sealed class Programme : IDisposable
+    {
+        readonly Thread ui;
+        readonly Form connexion;
+
+        public Programme()
+        {
+            ui = new Thread(() => typeof(Frm_Connexion).Assembly.EntryPoint.Invoke(null, null));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Attendre(() => Application.OpenForms.OfType<Frm_Connexion>().Any(f => f.IsHandleCreated), "la fenêtre de connexion");
+            connexion = Application.OpenForms.OfType<Frm_Connexion>().First();
+        }
+
+        public T Sur<T>(Func<T> pAction) => (T)connexion.Invoke(pAction);
+
+        /// <summary>
+        /// For a step that opens a modal window, which keeps the UI thread until it closes.
+        /// </summary>
+        public void Lancer(Action pAction) => connexion.BeginInvoke(pAction);
+
+        /// <summary>
+        /// A control of the open forms, the newest form first; call it on the UI thread.
+        /// </summary>
+        public static T Trouver<T>(string pNom) where T : Control =>
+            Application.OpenForms.Cast<Form>().Reverse().SelectMany(f => f.Controls.Find(pNom, true)).OfType<T>().FirstOrDefault();
+
+        public T Controle<T>(string pNom) where T : Control => Sur(() => Trouver<T>(pNom));
+
+        public Form1 Principale => Sur(() => Application.OpenForms.OfType<Form1>().FirstOrDefault());
+
+        public void Cliquer(string pBouton) => Lancer(() => Trouver<Button>(pBouton).PerformClick());
+
+        public void SeConnecter(string pLogin = "lormerel", string pMotDePasse = "lanmedor")
+        {
+            Sur(() => Trouver<TextBox>("txt_login").Text = pLogin);
+            Sur(() => Trouver<TextBox>("txt_password").Text = pMotDePasse);
+            Cliquer("btn_authente");
+        }
+
+        /// <summary>
+        /// Double-clicks the node of Form1's menu that carries this tag.
+        /// </summary>
+        public void Ouvrir(string pTag)
+        {
+            Attendre(() => Principale != null, "la fenêtre principale");
+            Lancer(() =>
+            {
+                var menu = Trouver<TreeView>("menu_tab");
+                menu.SelectedNode = Noeuds(menu.Nodes).First(n => (n.Tag as string) == pTag);
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+            });
+        }
+
+        static IEnumerable<TreeNode> Noeuds(TreeNodeCollection pNoeuds) =>
+            pNoeuds.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Noeuds(n.Nodes)));
+
+        /// <summary>
+        /// Waits for the next message box, closes it and returns its text.
+        /// </summary>
+        public string Message()
+        {
+            string texte = null;
+            Attendre(() => Sur(() =>
+            {
+                var boite = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (boite == null)
+                    return false;
+                texte = (string)boite.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(boite);
+                boite.Close();
+                return true;
+            }), "un message");
+            return texte;
+        }
+
+        /// <summary>
+        /// Types the path in the open file dialog and presses its Open button.
+        /// </summary>
+        public void ChoisirFichier(string pChemin)
+        {
+            Attendre(() => Sur(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "DialogForm")), "le choix du fichier");
+            Lancer(() =>
+            {
+                var dialogue = Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "DialogForm");
+                var controles = Tous(dialogue).ToList();
+                controles.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = pChemin;
+                controles.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            });
+        }
+
+        static IEnumerable<Control> Tous(Control pControle) =>
+            pControle.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Tous(c)));
+
+        /// <summary>
+        /// The contact grid once it holds rows: the name, number and converted number of each.
+        /// </summary>
+        public List<string[]> Grille()
+        {
+            Attendre(() => Sur(() => Trouver<DataGridView>("datagrid_contact")?.Rows.Count > 0), "les contacts");
+            return Sur(() => Trouver<DataGridView>("datagrid_contact").Rows.Cast<DataGridViewRow>()
+                .Select(r => new[] { r.Cells[1].Value.ToString(), r.Cells[2].Value.ToString(), r.Cells[3].Value.ToString() }).ToList());
+        }
+
+        public void CocherTout() => Sur(() =>
+        {
+            foreach (DataGridViewRow ligne in Trouver<DataGridView>("datagrid_contact").Rows)
+                ligne.Cells["chk"].Value = true;
+            return true;
+        });
+
+        public static void Attendre(Func<bool> pCondition, string pQuoi)
+        {
+            for (var debut = DateTime.Now; DateTime.Now - debut < TimeSpan.FromSeconds(60); Thread.Sleep(100))
+            {
+                try
+                {
+                    if (pCondition())
+                        return;
+                }
+                catch (InvalidOperationException) { }
+            }
+            throw new TimeoutException("Attente de " + pQuoi);
+        }
+
+        public void Dispose()
+        {
+            if (connexion.IsHandleCreated)
+            {
+                connexion.Invoke((Action)Application.Exit);
+                ui.Join(10000);
+            }
+        }
+    }
+}
