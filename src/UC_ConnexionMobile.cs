@@ -110,7 +110,7 @@ namespace LORMEREL
         /// <summary>
         /// Reads what the phone sent since the last tick, line by line. A new migration screen in
         /// Tag starts a new reading; once that screen writes with AT+CPBW, the answers are only
-        /// acknowledgements and are dropped.
+        /// acknowledgements and are dropped. A port error stops the reading.
         /// </summary>
         private void timer_lecture_Tick(object sender, EventArgs e)
         {
@@ -145,6 +145,7 @@ namespace LORMEREL
             catch (Exception ex)
             {
                 etape_lecture = "FIN";
+                timer_lecture.Stop();
                 MessageBox.Show(ex.Message);
             }
         }

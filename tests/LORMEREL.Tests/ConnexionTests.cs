@@ -59,11 +59,7 @@ namespace LORMEREL.Tests
             using (var programme = new Programme())
             {
                 programme.SeConnecter();
-                programme.Ouvrir("UC_ConnexionMobile");
-                Programme.Attendre(() => programme.Controle<ComboBox>("cmb_port") != null, "l'écran de connexion");
-                programme.Sur(() => Programme.Trouver<ComboBox>("cmb_port").SelectedItem = StandIn.Port);
-                programme.Cliquer("btn_connexion");
-                Programme.Attendre(() => programme.Controle<Label>("lbl_statut").Text.EndsWith(StandIn.Port), "la connexion");
+                programme.ConnecterTelephone();
                 programme.Ouvrir("UC_ConnexionMobile");
                 Assert.Equal("Le système a déjà établi une connection avec le portable", programme.Message());
             }

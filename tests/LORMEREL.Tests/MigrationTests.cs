@@ -3,6 +3,7 @@
  * the GSM phone and web API stand-ins.
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -26,11 +27,7 @@ namespace LORMEREL.Tests
             using (var programme = new Programme())
             {
                 programme.SeConnecter();
-                programme.Ouvrir("UC_ConnexionMobile");
-                Programme.Attendre(() => programme.Controle<ComboBox>("cmb_port") != null, "l'écran de connexion");
-                programme.Sur(() => Programme.Trouver<ComboBox>("cmb_port").SelectedItem = StandIn.Port);
-                programme.Cliquer("btn_connexion");
-                Programme.Attendre(() => programme.Controle<Label>("lbl_statut").Text.EndsWith(StandIn.Port), "la connexion");
+                programme.ConnecterTelephone();
                 programme.Ouvrir(pTag);
 
                 Assert.Equal(pGrille, programme.Grille().ConvertAll(l => string.Join(" ", l)));
@@ -122,6 +119,62 @@ namespace LORMEREL.Tests
 
             Assert.Equal("BEGIN:VCARD\nFN:Awa\nTEL;CELL:+22507123456\nTEL;CELL:07123456\nEND:VCARD\n", resultat[0]);
             Assert.Equal("LORMEREL_ROLLBACK_MIGRATION", (string)JObject.Parse(resultat[1])["nature_migration"]);
+        }
+
+        /// <summary>
+        /// The conversion of each raw number by MigrationVCF2 with the settings of the sign-in:
+        /// number, converted number, operator, nature and international flag of each eligible one.
+        /// </summary>
+        static string[] Convertir(Programme pProgramme, string pNature, params string[] pNumeros) => pProgramme.Sur(() =>
+        {
+            var principale = pProgramme.Principale;
+            var mobile = new UC_ConnexionMobile(principale.glb_user, principale.glb_menus, principale.glb_profils, principale.glb_parametres, principale.glb_prefixe_telecom) { nature_migration = pNature };
+            return mobile.MigrationVCF2(new List<Contacts> { new Contacts { numero_telephones = pNumeros.ToList() } })
+                .Select(c => string.Join(" ", c.numero_telephone, c.convert_number, c.code_telecom, c.type_contact, c.is_numero_international)).ToArray();
+        });
+
+        [Fact]
+        public void Regles_de_conversion_des_numeros()
+        {
+            using (var programme = new Programme())
+            {
+                programme.SeConnecter();
+                Programme.Attendre(() => programme.Principale != null, "la fenêtre principale");
+
+                // Mobile, fixed, +225, 00225 and spaced numbers are converted; a foreign number,
+                // a number already at 10 digits and a prefix without rule are not.
+                Assert.Equal(new[]
+                {
+                    "07123456 0707123456 ORANGE_TEL CODE_NUM_MOBILE False",
+                    "20812345 2120812345 LANMEDOR_TEL CODE_NUM_FIXE False",
+                    "+22505123456 +2250505123456 MTN_TEL CODE_NUM_MOBILE True",
+                    "0022501234567 002250101234567 LANMEDOR_TEL CODE_NUM_MOBILE False",
+                    "30 01 23 45 2530012345 MTN_TEL CODE_NUM_FIXE False"
+                }, Convertir(programme, "LORMEREL_MIGRATION", "07123456", "20812345", "+22505123456", "0022501234567", "30 01 23 45", "+33612345678", "0707123456", "12345678"));
+
+                // Rollback: only a 10-digit number whose rest is one of its rule's old numbers.
+                Assert.Equal(new[]
+                {
+                    "0707123456 07123456 ORANGE_TEL CODE_NUM_MOBILE False",
+                    "+2252720212345 +22520212345 ORANGE_TEL CODE_NUM_FIXE True"
+                }, Convertir(programme, "LORMEREL_ROLLBACK_MIGRATION", "0707123456", "+2252720212345", "0701234567", "07123456", "0000123456"));
+            }
+        }
+
+        [Fact]
+        public void VCF_sans_contact_eligible_ni_coche()
+        {
+            var fichier = Path.GetTempFileName() + ".vcf";
+            File.WriteAllText(fichier, "BEGIN:VCARD\nFN:Jean\nTEL;CELL:+33 6 12 34 56 78\nEND:VCARD\n");
+            using (var programme = new Programme())
+            {
+                programme.SeConnecter();
+                programme.Ouvrir("MIGRATION_VCF");
+                programme.ChoisirFichier(fichier);
+                Assert.Equal("Aucun contact éligible retrouvé", programme.Message());
+                programme.Cliquer("btn_migration");
+                Assert.Equal("Aucun contact n'a été sélectionné pour mise à jour", programme.Message());
+            }
         }
     }
 }

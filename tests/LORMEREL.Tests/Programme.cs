@@ -18,7 +18,10 @@ namespace LORMEREL.Tests
     public sealed class Programme : IDisposable
     {
         readonly Thread ui;
-        readonly Form connexion;
+        /// <summary>
+        /// A control of the UI thread that outlives the program's windows, to reach that thread.
+        /// </summary>
+        readonly Control relais;
 
         public Programme()
         {
@@ -27,15 +30,23 @@ namespace LORMEREL.Tests
             ui.IsBackground = true;
             ui.Start();
             Attendre(() => Application.OpenForms.OfType<Frm_Connexion>().Any(f => f.IsHandleCreated), "la fenêtre de connexion");
-            connexion = Application.OpenForms.OfType<Frm_Connexion>().First();
+            // Mono sends what follows an await on any UI thread through one control, made on the
+            // first of them; each run of the program gets its own, as in a process of its own.
+            relais = (Control)Application.OpenForms.OfType<Frm_Connexion>().First().Invoke((Func<Control>)(() =>
+            {
+                var controle = new Control();
+                controle.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, controle);
+                return controle;
+            }));
         }
 
-        public T Sur<T>(Func<T> pAction) => (T)connexion.Invoke(pAction);
+        public T Sur<T>(Func<T> pAction) => (T)relais.Invoke(pAction);
 
         /// <summary>
         /// For a step that opens a modal window, which keeps the UI thread until it closes.
         /// </summary>
-        public void Lancer(Action pAction) => connexion.BeginInvoke(pAction);
+        public void Lancer(Action pAction) => relais.BeginInvoke(pAction);
 
         /// <summary>
         /// A control of the open forms, the newest form first; call it on the UI thread.
@@ -47,7 +58,14 @@ namespace LORMEREL.Tests
 
         public Form1 Principale => Sur(() => Application.OpenForms.OfType<Form1>().FirstOrDefault());
 
-        public void Cliquer(string pBouton) => Lancer(() => Trouver<Button>(pBouton).PerformClick());
+        /// <summary>
+        /// Clicks the button once it is shown: a screen built behind a message box comes after it.
+        /// </summary>
+        public void Cliquer(string pBouton)
+        {
+            Attendre(() => Controle<Button>(pBouton)?.Visible == true, pBouton);
+            Lancer(() => Trouver<Button>(pBouton).PerformClick());
+        }
 
         public void SeConnecter(string pLogin = "lormerel", string pMotDePasse = "lanmedor")
         {
@@ -65,9 +83,25 @@ namespace LORMEREL.Tests
             Lancer(() =>
             {
                 var menu = Trouver<TreeView>("menu_tab");
+                // Mono's TreeView can wait forever for an X event when it scrolls to expand the
+                // node's parent; inside an update it redraws instead.
+                menu.BeginUpdate();
                 menu.SelectedNode = Noeuds(menu.Nodes).First(n => (n.Tag as string) == pTag);
+                menu.EndUpdate();
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
             });
+        }
+
+        /// <summary>
+        /// Opens the connection screen and connects the phone stand-in's port.
+        /// </summary>
+        public void ConnecterTelephone()
+        {
+            Ouvrir("UC_ConnexionMobile");
+            Attendre(() => Controle<ComboBox>("cmb_port") != null, "l'écran de connexion");
+            Sur(() => Trouver<ComboBox>("cmb_port").SelectedItem = StandIn.Port);
+            Cliquer("btn_connexion");
+            Attendre(() => Controle<Label>("lbl_statut").Text.EndsWith(StandIn.Port), "la connexion");
         }
 
         static IEnumerable<TreeNode> Noeuds(TreeNodeCollection pNoeuds) =>
@@ -142,11 +176,21 @@ namespace LORMEREL.Tests
 
         public void Dispose()
         {
-            if (connexion.IsHandleCreated)
+            // The program's process ends with it and closes the phone's port; this one goes on.
+            Sur(() =>
             {
-                connexion.Invoke((Action)Application.Exit);
-                ui.Join(10000);
-            }
+                foreach (var principale in Application.OpenForms.OfType<Form1>())
+                    (typeof(Form1).GetField("usercontrol", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(principale) as UC_ConnexionMobile)?.currentSerialPort?.Close();
+                Application.Exit();
+                return true;
+            });
+            // Under Mono, Application.Exit and the log-out end the innermost message loop only: the
+            // sign-in form's one goes on with no window until a quit message reaches it.
+            var msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            var poster = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage",
+                BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            for (var essai = 0; essai < 10 && !ui.Join(1000); essai++)
+                Lancer(() => poster.Invoke(null, new object[] { relais.Handle, Enum.ToObject(msg, 0x12), IntPtr.Zero, IntPtr.Zero }));
         }
     }
 }
