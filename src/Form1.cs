@@ -255,8 +255,8 @@ namespace LORMEREL
             catch (Exception ex)
             {
                 // Every exception raised while building or showing a screen, including one passed
-                // on by addUserControl, ends here with a single generic message.
-                MessageBox.Show("Erreur lors du chargement des données");
+                // on by addUserControl, ends here with the generic message followed by its own.
+                MessageBox.Show("Erreur lors du chargement des données" + Environment.NewLine + ex.Message);
             }
         }
         /// <summary>

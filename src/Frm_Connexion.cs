@@ -58,17 +58,19 @@ namespace LORMEREL
                 return;
             }
 
-            // String.Equals here is an ordinal, case-sensitive comparison, so a login typed with
-            // different casing or with surrounding spaces is refused.
-            if(!txt_login.Text.Equals("lormerel"))
+            // String.Equals here is an ordinal, case-sensitive comparison with the login_lormerel
+            // setting, so a login typed with different casing or with surrounding spaces is
+            // refused.
+            if(!txt_login.Text.Equals(System.Configuration.ConfigurationSettings.AppSettings["login_lormerel"]))
             {
                 MessageBox.Show("Le login renseigné n'est pas correct");
                 return;
             }
 
-            // Same exact-match rule as the login; it is reached only once the login has been
-            // accepted, so a wrong login is reported before a wrong password.
-            if (!txt_password.Text.Equals("lanmedor"))
+            // Same exact-match rule as the login, with the password_lormerel setting; it is reached
+            // only once the login has been accepted, so a wrong login is reported before a wrong
+            // password.
+            if (!txt_password.Text.Equals(System.Configuration.ConfigurationSettings.AppSettings["password_lormerel"]))
             {
                 MessageBox.Show("Le mot de passe renseigné n'est pas correct");
                 return;

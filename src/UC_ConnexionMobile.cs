@@ -161,13 +161,12 @@ namespace LORMEREL
             {
                 uc_lecture.maxStorageIndex = int.Parse(pLigne.Split(',')[2].Trim());
             }
-            // +CPBR: index,"numero",type,"libelle" ; les écritures se font après le dernier index lu
+            // +CPBR: index,"numero",type,"libelle"
             else if (pLigne.StartsWith("+CPBR:"))
             {
                 string[] valeurs = pLigne.Substring(6).Split(new[] { ',' }, 4);
                 string libelle = valeurs[3].Trim().Trim('"');
                 contacts_lus.Add(new Contacts { index_contact = valeurs[0].Trim(), libelle_contact = libelle, libelle_contact_display = libelle, numero_telephones = new List<string> { valeurs[1].Trim().Trim('"') }, statut_conversion = "Non mis à jour" });
-                uc_lecture.nombreEntryStorageIndex = Math.Max(uc_lecture.nombreEntryStorageIndex, int.Parse(valeurs[0]));
             }
             else if (pLigne == "OK" && etape_lecture == null)
             {

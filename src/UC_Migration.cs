@@ -33,7 +33,8 @@ namespace LORMEREL
         SerialPort serialPort;
         /// <summary>
         /// Null unless the UC_ConnexionMobile constructor ran. It supplies type_stockage,
-        /// MigrationVCF2 and sendContactTraite, so the VCF path and the update button depend on it.
+        /// MigrationVCF2 and sendContactTraite, so the VCF path depends on it; without it, the
+        /// update button takes the storage type from ucExec.
         /// </summary>
         UC_ConnexionMobile glb_ucMobile = null;
         /// <summary>
@@ -49,9 +50,8 @@ namespace LORMEREL
         string ucExec = string.Empty;
         public int maxStorageIndex = 0;
         /// <summary>
-        /// Phonebook slot counter, incremented before each AT+CPBW write. The connection control
-        /// sets it to the last slot it read, so the converted entries are written after the
-        /// existing ones; a second click continues from the last slot used.
+        /// Counter incremented before each AT+CPBW write, which goes to the contact's own slot. It
+        /// is not reset, so a second click continues counting from the last write.
         /// </summary>
         public int nombreEntryStorageIndex = 0;
         /// <summary>
@@ -204,6 +204,8 @@ namespace LORMEREL
         {
             try
             {
+                // The previous checkbox, if any, is disposed, which also removes it from the grid.
+                this.headerCheckBox?.Dispose();
                 this.headerCheckBox = new System.Windows.Forms.CheckBox();
                 this.headerCheckBox.Size = new System.Drawing.Size(15, 15);
                 System.Drawing.Point headerCellLocation = new System.Drawing.Point(42, 1);
@@ -393,7 +395,7 @@ namespace LORMEREL
                     datagrid_contact.DataSource = dt;
                     datagrid_contact.Refresh();
 
-                    // Each bind adds another header checkbox and wires its click handler.
+                    // Each bind replaces the header checkbox and wires its click handler.
                     AddHeaderCheckBox();
                     headerCheckBox.MouseClick += new MouseEventHandler(HeaderCheckBox_MouseClick);
                 }
@@ -448,9 +450,10 @@ namespace LORMEREL
 
         /// <summary>
         /// Processes every ticked row. For SIM/ME storage (taken from glb_ucMobile.type_stockage,
-        /// not ucExec) it writes one phonebook entry per contact. For VCF it rewrites matching
-        /// numbers in glb_raw_contacts, refreshes statuses, then writes the whole file. The button
-        /// is disabled during the run and re-enabled on success or failure.
+        /// or from ucExec without it) it writes each contact's converted number to its own
+        /// phonebook slot. For VCF it rewrites matching numbers in glb_raw_contacts, refreshes
+        /// statuses, then writes the whole file. The button is disabled during the run and
+        /// re-enabled on success or failure.
         /// </summary>
         private void btn_migration_Click(object sender, EventArgs e)
         {
@@ -461,6 +464,9 @@ namespace LORMEREL
                 var has_contact_selected = false;
                 lbl_message.Text = "La migration est en cours de traitement.Veuillez patienter svp!";
                 List<Contacts> glb_contacts_traite = new List<Contacts>();
+                // Without the mobile connection control, the storage is the part of ucExec after
+                // MIGRATION_ or ROLLBACK_.
+                string type_stockage = glb_ucMobile == null ? ucExec.Substring(ucExec.IndexOf('_') + 1) : glb_ucMobile.type_stockage;
 
                 // Scans every row, including rows that are not visible.
                 for (int i = 0; i <= datagrid_contact.RowCount - 1; i++)
@@ -482,7 +488,7 @@ namespace LORMEREL
                             if (contact != null)
                             {
                                 glb_contacts_traite.Add(contact);
-                                if (glb_ucMobile.type_stockage == "SIM" || glb_ucMobile.type_stockage == "ME")
+                                if (type_stockage == "SIM" || type_stockage == "ME")
                                 {
                                     // Ecrire dans la carte SIM le libelle du contact avec le nouveau numero de telephone
                                     isThreadWritingPort = true;
@@ -500,16 +506,16 @@ namespace LORMEREL
                                     // unknown/national one. Worked: slot 3, number 0700000000, not
                                     // international, gives AT+CPBW=3,"0700000000",129,"name".
                                     if (contact.is_numero_international)
-                                        commandText = "AT+CPBW=" + nombreEntryStorageIndex + ",\"" + numero_telephone_a_convertis + "\",145,\"" + libelle_commande + "\"";
+                                        commandText = "AT+CPBW=" + contact.index_contact + ",\"" + numero_telephone_a_convertis + "\",145,\"" + libelle_commande + "\"";
                                     else
-                                        commandText = "AT+CPBW=" + nombreEntryStorageIndex + ",\"" + numero_telephone_a_convertis + "\",129,\"" + libelle_commande + "\"";
+                                        commandText = "AT+CPBW=" + contact.index_contact + ",\"" + numero_telephone_a_convertis + "\",129,\"" + libelle_commande + "\"";
 
                                     SerialPortManager.OpenPort(serialPort, commandText);
                                 }
                                 // Every raw vCard contact is scanned, so the original number is
                                 // replaced in all contacts that carry it, not just one. Other
                                 // numbers are kept in their original order.
-                                if (glb_ucMobile.type_stockage == "VCF")
+                                if (type_stockage == "VCF")
                                 {
 
                                     foreach (var item in glb_raw_contacts)
@@ -543,7 +549,7 @@ namespace LORMEREL
 
                 // Saving happens for VCF storage even when no row was ticked; the file is then
                 // written with unchanged numbers.
-                if (glb_ucMobile.type_stockage == "VCF")
+                if (type_stockage == "VCF")
                 {
                     // Ecriture du fichier VCF si des contacts ont ete traités
                     if (glb_contacts_traite != null && glb_contacts_traite.Count > 0)
@@ -656,7 +662,7 @@ namespace LORMEREL
         /// <summary>
         /// Splits a .vcf file into raw contacts by scanning lines. A line containing "BEGIN:"
         /// starts a contact, and every line, including BEGIN and END, is stored in linesVCF. A line
-        /// containing "END" anywhere closes the contact and adds it. Names come from FN:, falling
+        /// starting with "END:" closes the contact and adds it. Names come from FN:, falling
         /// back to N:; numbers come from TEL; lines.
         /// </summary>
         private List<Contacts> getRawContactsList(string path)
@@ -696,8 +702,7 @@ namespace LORMEREL
 
                         current_contact.linesVCF.Add(line);
 
-                        // Plain substring test on the whole line, not only END:VCARD.
-                        if (!string.IsNullOrEmpty(line) && line.Contains("END"))
+                        if (!string.IsNullOrEmpty(line) && line.StartsWith("END:"))
                         {
                             isVCardEnd = true;
                             isVCardBegin = false;
@@ -722,10 +727,9 @@ namespace LORMEREL
 
                             }
 
-                            // "FN:" lines also contain "N:", so this also runs for them and sets
-                            // currentName to the FN value. Worked: "N:Last;First" gives
+                            // Only an N: line sets currentName. Worked: "N:Last;First" gives
                             // currentName "Last".
-                            if (!string.IsNullOrEmpty(line) && line.Contains("N:"))
+                            if (!string.IsNullOrEmpty(line) && line.StartsWith("N:"))
                             {
                                 currentName = line.Split(':')[1];
                                 if (!string.IsNullOrEmpty(currentName) && currentName.Contains(';'))

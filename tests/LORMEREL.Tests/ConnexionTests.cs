@@ -2,7 +2,10 @@
  * Sign-in, log-out and the connection to the phone, from the program's start.
  */
 using System;
+using System.Configuration;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,6 +40,37 @@ namespace LORMEREL.Tests
                 programme.SeConnecter("lormerel", "lanmedor ");
                 Assert.Equal("Le mot de passe renseigné n'est pas correct", programme.Message());
                 Assert.Null(programme.Principale);
+            }
+        }
+
+        /// <summary>
+        /// Rewrites the configuration file and has it read again: Mono's RefreshSection keeps the
+        /// configuration it has read, so that one is dropped too.
+        /// </summary>
+        static void Configurer(string pContenu)
+        {
+            File.WriteAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, pContenu);
+            ConfigurationManager.RefreshSection("appSettings");
+            var systeme = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            systeme.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(systeme, null);
+        }
+
+        [Fact]
+        public void Connexion_avec_le_compte_des_parametres()
+        {
+            var origine = File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            Configurer(origine.Replace("value=\"lormerel\"", "value=\"agent\""));
+            try
+            {
+                using (var programme = new Programme())
+                {
+                    programme.SeConnecter("agent");
+                    Programme.Attendre(() => programme.Principale != null, "la fenêtre principale");
+                }
+            }
+            finally
+            {
+                Configurer(origine);
             }
         }
 

@@ -39,33 +39,34 @@ namespace LORMEREL.Tests
         }
 
         [Fact]
-        public void Migration_SIM_ecrit_les_numeros_a_10_chiffres_apres_les_contacts()
+        public void Migration_SIM_ecrit_les_numeros_a_10_chiffres_a_leur_place()
         {
             var sim = MettreAJourTelephone("MIGRATION_SIM", "SM", "Awa 07123456 0707123456", "Bureau +22520212345 +2252720212345");
-            Assert.Equal(@"[""0707123456"",129,""Awa""]", sim["5"].ToString(Newtonsoft.Json.Formatting.None));
-            Assert.Equal(@"[""+2252720212345"",145,""Bureau""]", sim["6"].ToString(Newtonsoft.Json.Formatting.None));
-            Assert.Equal("07123456", (string)sim["1"][0]);
+            Assert.Equal(@"[""0707123456"",129,""Awa""]", sim["1"].ToString(Newtonsoft.Json.Formatting.None));
+            Assert.Equal(@"[""+2252720212345"",145,""Bureau""]", sim["2"].ToString(Newtonsoft.Json.Formatting.None));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, sim.Properties().Select(p => p.Name));
         }
 
         [Fact]
         public void Annulation_SIM_ecrit_les_numeros_a_8_chiffres()
         {
             var sim = MettreAJourTelephone("ROLLBACK_SIM", "SM", "Moussa 0505123456 05123456");
-            Assert.Equal(@"[""05123456"",129,""Moussa""]", sim["5"].ToString(Newtonsoft.Json.Formatting.None));
+            Assert.Equal(@"[""05123456"",129,""Moussa""]", sim["4"].ToString(Newtonsoft.Json.Formatting.None));
         }
 
         [Fact]
         public void Migration_memoire_du_telephone()
         {
             var memoire = MettreAJourTelephone("MIGRATION_ME", "ME", "Ali 01234567 0101234567");
-            Assert.Equal(@"[""0101234567"",129,""Ali""]", memoire["3"].ToString(Newtonsoft.Json.Formatting.None));
+            Assert.Equal(@"[""0101234567"",129,""Ali""]", memoire["2"].ToString(Newtonsoft.Json.Formatting.None));
+            Assert.Equal(@"[""0101234567"",129,""Koffi""]", memoire["1"].ToString(Newtonsoft.Json.Formatting.None));
         }
 
         [Fact]
         public void Annulation_memoire_du_telephone()
         {
             var memoire = MettreAJourTelephone("ROLLBACK_ME", "ME", "Koffi 0101234567 01234567");
-            Assert.Equal(@"[""01234567"",129,""Koffi""]", memoire["3"].ToString(Newtonsoft.Json.Formatting.None));
+            Assert.Equal(@"[""01234567"",129,""Koffi""]", memoire["1"].ToString(Newtonsoft.Json.Formatting.None));
         }
 
         /// <summary>
@@ -114,10 +115,10 @@ namespace LORMEREL.Tests
         public void Annulation_VCF_enregistre_contacts_08()
         {
             var resultat = MettreAJourVCF("ROLLBACK_VCF", "contacts-08.vcf",
-                "BEGIN:VCARD\nFN:Awa\nTEL;CELL:+225 07 07 12 34 56\nTEL;CELL:07123456\nEND:VCARD\n",
-                "Awa +225 07 07 12 34 56 +22507123456");
+                "BEGIN:VCARD\nFN:Awa LEGENDRE\nTEL;CELL:+225 07 07 12 34 56\nTEL;CELL:07123456\nEND:VCARD\n",
+                "Awa LEGENDRE +225 07 07 12 34 56 +22507123456");
 
-            Assert.Equal("BEGIN:VCARD\nFN:Awa\nTEL;CELL:+22507123456\nTEL;CELL:07123456\nEND:VCARD\n", resultat[0]);
+            Assert.Equal("BEGIN:VCARD\nFN:Awa LEGENDRE\nTEL;CELL:+22507123456\nTEL;CELL:07123456\nEND:VCARD\n", resultat[0]);
             Assert.Equal("LORMEREL_ROLLBACK_MIGRATION", (string)JObject.Parse(resultat[1])["nature_migration"]);
         }
 
@@ -158,6 +159,34 @@ namespace LORMEREL.Tests
                     "0707123456 07123456 ORANGE_TEL CODE_NUM_MOBILE False",
                     "+2252720212345 +22520212345 ORANGE_TEL CODE_NUM_FIXE True"
                 }, Convertir(programme, "LORMEREL_ROLLBACK_MIGRATION", "0707123456", "+2252720212345", "0701234567", "07123456", "0000123456"));
+            }
+        }
+
+        /// <summary>
+        /// The migration screen built on a port alone, without the phone connection screen.
+        /// </summary>
+        [Fact]
+        public void Migration_SIM_par_le_port_seul()
+        {
+            using (var telephone = StandIn.Telephone(Repertoires))
+            using (var programme = new Programme())
+            {
+                programme.SeConnecter();
+                Programme.Attendre(() => programme.Principale != null, "la fenêtre principale");
+                var port = SerialPortManager.SetAppropriateProperties(StandIn.Port);
+                programme.Sur(() =>
+                {
+                    var principale = Application.OpenForms.OfType<Form1>().First();
+                    var migration = new UC_Migration(port, "MIGRATION_SIM", principale.glb_parametres, principale.glb_prefixe_telecom);
+                    new Form { Controls = { migration } }.Show();
+                    migration.FillGridContact(new List<Contacts> { new Contacts { index_contact = "2", libelle_contact = "Bureau", numero_telephone = "+22520212345", convert_number = "+2252720212345", is_numero_international = true } });
+                    return true;
+                });
+                programme.CocherTout();
+                programme.Cliquer("btn_migration");
+                Assert.StartsWith("Fin du traitement de mise à jour", programme.Message());
+                port.Close();
+                Assert.Equal(@"[""+2252720212345"",145,""Bureau""]", JObject.Parse(telephone.Contenu)["SM"]["2"].ToString(Newtonsoft.Json.Formatting.None));
             }
         }
 
