@@ -176,7 +176,7 @@ namespace LORMEREL.Tests
                 var port = SerialPortManager.SetAppropriateProperties(StandIn.Port);
                 programme.Sur(() =>
                 {
-                    var principale = Application.OpenForms.OfType<Form1>().First();
+                    var principale = programme.Principale;
                     var migration = new UC_Migration(port, "MIGRATION_SIM", principale.glb_parametres, principale.glb_prefixe_telecom);
                     new Form { Controls = { migration } }.Show();
                     migration.FillGridContact(new List<Contacts> { new Contacts { index_contact = "2", libelle_contact = "Bureau", numero_telephone = "+22520212345", convert_number = "+2252720212345", is_numero_international = true } });
