@@ -28,7 +28,7 @@ namespace LORMEREL
         /// Backing field for DateDerniereConnexionRs. Its nullable type lets a response carry no
         /// date at all rather than DateTime.MinValue.
         /// </summary>
-        private DateTime? dateDerniereConnexionRs_;
+        private DateTime? dateDerniereConnexionRs;
         private string profilDisplayRs;
         private string codeRolesRs;
         private string codeUserRs;
@@ -48,7 +48,7 @@ namespace LORMEREL
         public string CodeAbonneRs { get => codeAbonneRs; set => codeAbonneRs = value; }
         public string CodeLangueRs { get => codeLangueRs; set => codeLangueRs = value; }
         public string LastDeviceIdRs { get => lastDeviceIdRs; set => lastDeviceIdRs = value; }
-        public DateTime? DateDerniereConnexionRs { get => dateDerniereConnexionRs_; set => dateDerniereConnexionRs_ = value; }
+        public DateTime? DateDerniereConnexionRs { get => dateDerniereConnexionRs; set => dateDerniereConnexionRs = value; }
         public string ProfilDisplayRs { get => profilDisplayRs; set => profilDisplayRs = value; }
         public string CodeRolesRs { get => codeRolesRs; set => codeRolesRs = value; }
         public string CodeUserRs { get => codeUserRs; set => codeUserRs = value; }
@@ -106,7 +106,7 @@ namespace LORMEREL
         private string codeAbonneRs;
         private string codeLangueRs;
         private string lastDeviceIdRs;
-        private DateTime? dateDerniereConnexionRs_;
+        private DateTime? dateDerniereConnexionRs;
         private string profilDisplayRs;
         private string codeRolesRs;
         private string codeUserRs;
@@ -130,7 +130,7 @@ namespace LORMEREL
         public string CodeAbonneRs { get => codeAbonneRs; set => codeAbonneRs = value; }
         public string CodeLangueRs { get => codeLangueRs; set => codeLangueRs = value; }
         public string LastDeviceIdRs { get => lastDeviceIdRs; set => lastDeviceIdRs = value; }
-        public DateTime? DateDerniereConnexionRs { get => dateDerniereConnexionRs_; set => dateDerniereConnexionRs_ = value; }
+        public DateTime? DateDerniereConnexionRs { get => dateDerniereConnexionRs; set => dateDerniereConnexionRs = value; }
         public string ProfilDisplayRs { get => profilDisplayRs; set => profilDisplayRs = value; }
         public string CodeRolesRs { get => codeRolesRs; set => codeRolesRs = value; }
         public string CodeUserRs { get => codeUserRs; set => codeUserRs = value; }

@@ -80,13 +80,13 @@ namespace LORMEREL
                         continue;
 
                     string occurence = pContact.Substring(0, length);
-                    string rsult = pContact.Substring(length);
+                    string result = pContact.Substring(length);
 
                     // An empty entry in the set gives an empty occurence and is skipped, so it
                     // cannot end the scan early by matching everything.
                     if (!string.IsNullOrEmpty(occurence) && indicatif.Equals(occurence))
                     {
-                        return rsult;
+                        return result;
                     }
                 }
 

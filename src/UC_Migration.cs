@@ -172,16 +172,15 @@ namespace LORMEREL
                     {
                         // Lecture du fichier
                         glb_vcf_path = browseVCfFile.FileName;
-                        var raw_vcf_contains = new List<Contacts>();
-                        raw_vcf_contains = getRawContactsList(browseVCfFile.FileName);
-                        glb_raw_contacts = raw_vcf_contains;
+                        var raw_vcf_contacts = getRawContactsList(browseVCfFile.FileName);
+                        glb_raw_contacts = raw_vcf_contacts;
                         glb_vcf_path = Path.GetDirectoryName(glb_vcf_path);
-                        if (raw_vcf_contains != null)
+                        if (raw_vcf_contacts != null)
                         {
                             // Eligibility and converted numbers come from
                             // glb_ucMobile.MigrationVCF2, so this path needs the constructor that
                             // takes a UC_ConnexionMobile.
-                            FillGridContact(glb_ucMobile.MigrationVCF2(raw_vcf_contains));
+                            FillGridContact(glb_ucMobile.MigrationVCF2(raw_vcf_contacts));
                         }
                     }
                 }
@@ -234,7 +233,7 @@ namespace LORMEREL
 
                 foreach (DataGridViewRow Row in datagrid_contact.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)Row.Cells["chk"]).Value = HCheckBox.Checked;
+                    Row.Cells["chk"].Value = HCheckBox.Checked;
                     // RefreshEdit makes a cell that is currently being edited show the new value
                     // instead of its pending edit.
                     datagrid_contact.RefreshEdit();
@@ -521,25 +520,21 @@ namespace LORMEREL
                                     foreach (var item in glb_raw_contacts)
                                     {
                                         // itérer sur les numeros du contact
-                                        Contacts contatc_item = item;
-                                        int num_counter = 0;
                                         var numbers_assembled = new List<string>();
-                                        if (contatc_item.numero_telephones != null)
+                                        if (item.numero_telephones != null)
                                         {
-                                            foreach (var item2 in contatc_item.numero_telephones)
+                                            foreach (var item2 in item.numero_telephones)
                                             {
                                                 // comparer a votre numero VCF a votre contact tiré dans la base PNN
                                                 if ((item2 == contact.numero_telephone))
                                                     numbers_assembled.Add(numero_telephone_a_convertis);
                                                 else
                                                     numbers_assembled.Add(item2);
-
-                                                num_counter++;
                                             }
                                         }
                                         // The rebuilt list replaces the old one; a contact that
                                         // had no numbers ends up with an empty list.
-                                        contatc_item.numero_telephones = numbers_assembled;
+                                        item.numero_telephones = numbers_assembled;
                                     }
                                 }
                             }
@@ -557,9 +552,8 @@ namespace LORMEREL
                         // Marks as "Mis à jour" every eligible contact whose converted number was
                         // processed, rebinds the grid (which clears the ticks), and passes the
                         // processed list to the mobile control.
-                        foreach (var c in contactEligible)
+                        foreach (var contactEligibleItem in contactEligible)
                         {
-                            var contactEligibleItem = c;
                             foreach (var item in glb_contacts_traite)
                             {
                                 if (contactEligibleItem.convert_number == item.convert_number)
@@ -640,18 +634,17 @@ namespace LORMEREL
         {
             try
             {
-                List<vCard> vcfce = new List<vCard>();
+                List<vCard> cards = new List<vCard>();
 
                 using (var stream = new StreamReader(path))
                 {
                     while (!stream.EndOfStream)
                     {
-                        vCard vcards1 = new vCard(stream);
-                        vcfce.Add(vcards1);
+                        cards.Add(new vCard(stream));
                     }
 
                 }
-                return vcfce;
+                return cards;
             }
             catch (Exception ex)
             {
@@ -671,17 +664,17 @@ namespace LORMEREL
 
             try
             {
-                string[] tt = File.ReadAllLines(path);
+                string[] lines = File.ReadAllLines(path);
                 var isVCardBegin = false;
                 var isVCardEnd = false;
                 var numberInList = false;
                 var currentName = string.Empty;
                 Contacts current_contact = null;
-                if (tt != null)
+                if (lines != null)
                 {
-                    for (int i = 0; i < tt.Length; i++)
+                    for (int i = 0; i < lines.Length; i++)
                     {
-                        var line = tt[i];
+                        var line = lines[i];
                         // A new BEGIN discards any contact still open, so an entry without an END
                         // line is dropped.
                         if (!string.IsNullOrEmpty(line) && line.Contains("BEGIN:"))

@@ -40,28 +40,28 @@ namespace LORMEREL
         {
             try
             {
-                string url_base_boite = System.Configuration.ConfigurationSettings.AppSettings["url_base_lormerel"];
-                client = new ApiClient(url_base_boite);
-                string __sub_url_lst = Constances.apiParametreGenerauxEndPoint + "all-lazy";
-                var data_send = new ApiRequest<ParametreGeneraux>(new ParametreGeneraux());
-                var results = await client.PostAsync3<ParametreGeneraux, ParametreGeneraux>(__sub_url_lst, data_send);
+                string url_base = System.Configuration.ConfigurationSettings.AppSettings["url_base_lormerel"];
+                client = new ApiClient(url_base);
+                string url_end_point = Constances.apiParametreGenerauxEndPoint + "all-lazy";
+                var request_parametre_generaux = new ApiRequest<ParametreGeneraux>(new ParametreGeneraux());
+                var results_parametre_generaux = await client.PostAsync3<ParametreGeneraux, ParametreGeneraux>(url_end_point, request_parametre_generaux);
                 // Only a non-empty list is filtered: settings whose statut equals true are kept,
                 // so 5 received with 3 true leaves 3. A null or empty result passes through
                 // unchanged.
-                List<ParametreGeneraux> lstdata = results.Models != null && results.Models.Count > 0 ? results.Models.Where(d => d.statut == true).ToList() : results.Models;
+                List<ParametreGeneraux> listeParametreGeneraux = results_parametre_generaux.Models != null && results_parametre_generaux.Models.Count > 0 ? results_parametre_generaux.Models.Where(d => d.statut == true).ToList() : results_parametre_generaux.Models;
 
-                __sub_url_lst = Constances.apiRefPrefixeTelecomEndPoint + "all-lazy";
-                var data_send2 = new ApiRequest<RefPrefixeTelecom>(new RefPrefixeTelecom());
-                var results2 = await client.PostAsync3<RefPrefixeTelecom, RefPrefixeTelecom>(__sub_url_lst, data_send2);
+                url_end_point = Constances.apiRefPrefixeTelecomEndPoint + "all-lazy";
+                var request_prefixe_telecom = new ApiRequest<RefPrefixeTelecom>(new RefPrefixeTelecom());
+                var results_prefixe_telecom = await client.PostAsync3<RefPrefixeTelecom, RefPrefixeTelecom>(url_end_point, request_prefixe_telecom);
                 // Prefixes are passed on unfiltered.
-                List<RefPrefixeTelecom> lstdata2 = results2.Models;
+                List<RefPrefixeTelecom> listePrefixeTelecom = results_prefixe_telecom.Models;
 
                 if (this.ucConnexionMobile != null)
                 {
-                    this.ucConnexionMobile.glb_parametres = lstdata;
-                    this.ucConnexionMobile.glb_prefixe_telecom = lstdata2;
-                    this.frm1.glb_parametres = lstdata;
-                    this.frm1.glb_prefixe_telecom = lstdata2;
+                    this.ucConnexionMobile.glb_parametres = listeParametreGeneraux;
+                    this.ucConnexionMobile.glb_prefixe_telecom = listePrefixeTelecom;
+                    this.frm1.glb_parametres = listeParametreGeneraux;
+                    this.frm1.glb_prefixe_telecom = listePrefixeTelecom;
 
                     // Runs after both lists are assigned, so the control reinitialises from the
                     // fresh data.
@@ -73,10 +73,10 @@ namespace LORMEREL
                     // them before InitializeValues runs, and the new control stays in the field
                     // for later clicks.
                     this.ucConnexionMobile = new UC_ConnexionMobile(this.frm1.glb_user, this.frm1.glb_menus, this.frm1.glb_profils, this.frm1.glb_parametres, this.frm1.glb_prefixe_telecom);
-                    this.ucConnexionMobile.glb_parametres = lstdata;
-                    this.ucConnexionMobile.glb_prefixe_telecom = lstdata2;
-                    this.frm1.glb_parametres = lstdata;
-                    this.frm1.glb_prefixe_telecom = lstdata2;
+                    this.ucConnexionMobile.glb_parametres = listeParametreGeneraux;
+                    this.ucConnexionMobile.glb_prefixe_telecom = listePrefixeTelecom;
+                    this.frm1.glb_parametres = listeParametreGeneraux;
+                    this.frm1.glb_prefixe_telecom = listePrefixeTelecom;
 
                     this.ucConnexionMobile.InitializeValues();
                 }
