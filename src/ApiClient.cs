@@ -28,7 +28,7 @@ namespace LORMEREL
         public Uri BaseEndpoint { get; set; }
         /// <summary>
         /// Holds the raw string given to the string constructor. Only that constructor sets it, so
-        /// PostAsync3 and GetAnyEntities need an instance built from a string.
+        /// PostToEndPointAsync and GetAnyEntities need an instance built from a string.
         /// </summary>
         private string uriString { get; set; }
 
@@ -116,7 +116,7 @@ namespace LORMEREL
         /// Works like PostAsync&lt;T&gt;, except the body is read as one ApiResponse&lt;T&gt;
         /// rather than ApiResponses&lt;T&gt;.
         /// </summary>
-        public async Task<ApiResponse<T>> PostAsync2<T>(Uri requestUrl, ApiRequest<T> content) where T : new()
+        public async Task<ApiResponse<T>> PostSingleAsync<T>(Uri requestUrl, ApiRequest<T> content) where T : new()
         {
             try
             {
@@ -131,7 +131,7 @@ namespace LORMEREL
             }
         }
 
-        public async Task<ApiResponses<T2>> PostAsync3<T2, T1>(string apiEndPoint, ApiRequest<T1> content) where T1 : new()
+        public async Task<ApiResponses<T2>> PostToEndPointAsync<T2, T1>(string apiEndPoint, ApiRequest<T1> content) where T1 : new()
         {
             try
             {
@@ -150,7 +150,7 @@ namespace LORMEREL
             }
         }
 
-        public async Task<ApiResponses<T2>> CreateEntityFromStringAsync3<T2, T1>(string jsonString) where T1 : new()
+        public async Task<ApiResponses<T2>> CreateEntitiesFromStringAsync<T2, T1>(string jsonString) where T1 : new()
         {
             try
             {
@@ -310,8 +310,8 @@ namespace LORMEREL
                 // construction, with no query.
                 Uri uri = CreateRequestUri(string.Format(CultureInfo.InvariantCulture, uriString));
 
-                // Posts to that URL through PostAsync2 and reads back a single ApiResponse<T>.
-                return await PostAsync2(uri, pRequest);
+                // Posts to that URL through PostSingleAsync and reads back a single ApiResponse<T>.
+                return await PostSingleAsync(uri, pRequest);
 
             }
             catch (Exception error)

@@ -106,7 +106,7 @@ namespace LORMEREL
                 // The settings come from the embedded JSON text passed here; since no
                 // ConfigureAwait is used, the rest of the handler resumes on the UI thread, where
                 // touching the form's controls is allowed.
-                ApiResponses<ParametreGeneraux> responseParamGen = await client.CreateEntityFromStringAsync3<ParametreGeneraux, ParametreGeneraux>(jsonResponseParamGen);
+                ApiResponses<ParametreGeneraux> responseParamGen = await client.CreateEntitiesFromStringAsync<ParametreGeneraux, ParametreGeneraux>(jsonResponseParamGen);
                 // Keeps only entries whose statut is true when the list has items; a null or empty
                 // list is passed on unchanged, so the main window can receive null. In the
                 // embedded data, entries 16 and 38 have statut false, so 36 of the 38 remain.
@@ -120,7 +120,7 @@ namespace LORMEREL
 
                 var urlParamTelecom = Constances.apiRefPrefixeTelecomEndPoint + "all-lazy";
                 ApiRequest<RefPrefixeTelecom> requestParamTelecom = new ApiRequest<RefPrefixeTelecom>(new RefPrefixeTelecom());
-                ApiResponses<RefPrefixeTelecom> responseParamTelecom = await client.CreateEntityFromStringAsync3<RefPrefixeTelecom, RefPrefixeTelecom>(jsonResponseParamTelecom);
+                ApiResponses<RefPrefixeTelecom> responseParamTelecom = await client.CreateEntitiesFromStringAsync<RefPrefixeTelecom, RefPrefixeTelecom>(jsonResponseParamTelecom);
                 // Unlike the settings, no statut filter is applied, so every parsed rule reaches
                 // the main window. The embedded data holds six rules: a mobile one and a fixed one
                 // for each of three telecom codes. Each rule pairs one prefix_migration with a

@@ -3,8 +3,8 @@
  * ports, opens the chosen one with SerialPortManager's settings and keeps it in currentSerialPort.
  * A timer reads what the phone answers: once the migration screen that Form1 stores in Tag has
  * selected its phonebook (AT+CPBS="SM" or "ME"), it asks the phonebook size with AT+CPBS?, reads
- * the entries with AT+CPBR and fills that screen's grid with the eligible contacts. MigrationVCF2
- * does that conversion for the SIM, phone-memory and VCF sources alike, from the general settings
+ * the entries with AT+CPBR and fills that screen's grid with the eligible contacts.
+ * GetContactsEligibles does that conversion for the SIM, phone-memory and VCF sources alike, from the general settings
  * and the telecom prefix rules, and sendContactTraite reports the processed contacts to the API.
  */
 using System;
@@ -181,7 +181,7 @@ namespace LORMEREL
             else if (pLigne == "OK" && etape_lecture == "CPBR")
             {
                 etape_lecture = "FIN";
-                uc_lecture.FillGridContact(MigrationVCF2(contacts_lus));
+                uc_lecture.FillGridContact(GetContactsEligibles(contacts_lus));
             }
             else if (pLigne.Contains("ERROR"))
             {
@@ -195,7 +195,7 @@ namespace LORMEREL
         /// converts, with its converted number, nature, operator and international flag; the
         /// number itself is kept as it was read, so the update can find it again.
         /// </summary>
-        public List<Contacts> MigrationVCF2(List<Contacts> pContacts)
+        public List<Contacts> GetContactsEligibles(List<Contacts> pContacts)
         {
             try
             {

@@ -3,8 +3,8 @@
  * string: SIM storage, phone memory, or a vCard file. The constructors store the port, mode and
  * parameter list, then call InitExtraction. For SIM and ME it selects phonebook storage with
  * AT+CPBS; for VCF it parses the chosen file into glb_raw_contacts and shows the eligible contacts
- * that glb_ucMobile.MigrationVCF2 returns. FillGridContact binds those contacts to a grid with a
- * tick column and a header checkbox. btn_migration_Click matches each ticked row back to
+ * that glb_ucMobile.GetContactsEligibles returns. FillGridContact binds those contacts to a grid
+ * with a tick column and a header checkbox. btn_migration_Click matches each ticked row back to
  * contactEligible by its converted number. It then writes that number to the phone with AT+CPBW,
  * or swaps it into the raw vCard lines and saves a new file on the desktop.
  */
@@ -33,8 +33,8 @@ namespace LORMEREL
         SerialPort serialPort;
         /// <summary>
         /// Null unless the UC_ConnexionMobile constructor ran. It supplies type_stockage,
-        /// MigrationVCF2 and sendContactTraite, so the VCF path depends on it; without it, the
-        /// update button takes the storage type from ucExec.
+        /// GetContactsEligibles and sendContactTraite, so the VCF path depends on it; without it,
+        /// the update button takes the storage type from ucExec.
         /// </summary>
         UC_ConnexionMobile glb_ucMobile = null;
         /// <summary>
@@ -178,9 +178,9 @@ namespace LORMEREL
                         if (raw_vcf_contacts != null)
                         {
                             // Eligibility and converted numbers come from
-                            // glb_ucMobile.MigrationVCF2, so this path needs the constructor that
-                            // takes a UC_ConnexionMobile.
-                            FillGridContact(glb_ucMobile.MigrationVCF2(raw_vcf_contacts));
+                            // glb_ucMobile.GetContactsEligibles, so this path needs the
+                            // constructor that takes a UC_ConnexionMobile.
+                            FillGridContact(glb_ucMobile.GetContactsEligibles(raw_vcf_contacts));
                         }
                     }
                 }

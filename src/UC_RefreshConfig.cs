@@ -44,7 +44,7 @@ namespace LORMEREL
                 client = new ApiClient(url_base);
                 string url_end_point = Constances.apiParametreGenerauxEndPoint + "all-lazy";
                 var request_parametre_generaux = new ApiRequest<ParametreGeneraux>(new ParametreGeneraux());
-                var results_parametre_generaux = await client.PostAsync3<ParametreGeneraux, ParametreGeneraux>(url_end_point, request_parametre_generaux);
+                var results_parametre_generaux = await client.PostToEndPointAsync<ParametreGeneraux, ParametreGeneraux>(url_end_point, request_parametre_generaux);
                 // Only a non-empty list is filtered: settings whose statut equals true are kept,
                 // so 5 received with 3 true leaves 3. A null or empty result passes through
                 // unchanged.
@@ -52,7 +52,7 @@ namespace LORMEREL
 
                 url_end_point = Constances.apiRefPrefixeTelecomEndPoint + "all-lazy";
                 var request_prefixe_telecom = new ApiRequest<RefPrefixeTelecom>(new RefPrefixeTelecom());
-                var results_prefixe_telecom = await client.PostAsync3<RefPrefixeTelecom, RefPrefixeTelecom>(url_end_point, request_prefixe_telecom);
+                var results_prefixe_telecom = await client.PostToEndPointAsync<RefPrefixeTelecom, RefPrefixeTelecom>(url_end_point, request_prefixe_telecom);
                 // Prefixes are passed on unfiltered.
                 List<RefPrefixeTelecom> listePrefixeTelecom = results_prefixe_telecom.Models;
 

@@ -123,14 +123,14 @@ namespace LORMEREL.Tests
         }
 
         /// <summary>
-        /// The conversion of each raw number by MigrationVCF2 with the settings of the sign-in:
-        /// number, converted number, operator, nature and international flag of each eligible one.
+        /// The conversion of each raw number by GetContactsEligibles with the settings of the
+        /// sign-in: number, converted number, operator, nature and international flag of each eligible one.
         /// </summary>
         static string[] Convertir(Programme pProgramme, string pNature, params string[] pNumeros) => pProgramme.Sur(() =>
         {
             var principale = pProgramme.Principale;
             var mobile = new UC_ConnexionMobile(principale.glb_user, principale.glb_menus, principale.glb_profils, principale.glb_parametres, principale.glb_prefixe_telecom) { nature_migration = pNature };
-            return mobile.MigrationVCF2(new List<Contacts> { new Contacts { numero_telephones = pNumeros.ToList() } })
+            return mobile.GetContactsEligibles(new List<Contacts> { new Contacts { numero_telephones = pNumeros.ToList() } })
                 .Select(c => string.Join(" ", c.numero_telephone, c.convert_number, c.code_telecom, c.type_contact, c.is_numero_international)).ToArray();
         });
 
