@@ -4,8 +4,9 @@
  * A timer reads what the phone answers: once the migration screen that Form1 stores in Tag has
  * selected its phonebook (AT+CPBS="SM" or "ME"), it asks the phonebook size with AT+CPBS?, reads
  * the entries with AT+CPBR and fills that screen's grid with the eligible contacts.
- * GetContactsEligibles does that conversion for the SIM, phone-memory and VCF sources alike, from the general settings
- * and the telecom prefix rules, and sendContactTraite reports the processed contacts to the API.
+ * GetContactsEligibles does that conversion for the SIM, phone-memory and VCF sources alike, from
+ * the general settings and the telecom prefix rules, and sendContactTraite reports the processed
+ * contacts to the API.
  */
 using System;
 using System.Collections.Generic;

@@ -124,7 +124,8 @@ namespace LORMEREL.Tests
 
         /// <summary>
         /// The conversion of each raw number by GetContactsEligibles with the settings of the
-        /// sign-in: number, converted number, operator, nature and international flag of each eligible one.
+        /// sign-in: number, converted number, operator, nature and international flag of each
+        /// eligible one.
         /// </summary>
         static string[] Convertir(Programme pProgramme, string pNature, params string[] pNumeros) => pProgramme.Sur(() =>
         {
